@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PaginationItem : MonoBehaviour {
+
+	public Sprite normalSprite;
+	public Sprite activeSprite;
+
+}
