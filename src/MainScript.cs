@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MainScript : MonoBehaviour {
+
+	public static bool buttonsDisabled;
+
+}
