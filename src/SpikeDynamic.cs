@@ -66,7 +66,7 @@ public class SpikeDynamic : MonoBehaviour {
 				break;
 			case SPIKE_SLIDE_IN :
 				if (transform.localScale.y < 1) {
-					if (!enabled) {
+					if (rigidbody2D.IsSleeping()) {
 						rigidbody2D.WakeUp();
 					}
 					scaleY = transform.localScale.y + Time.deltaTime * speed;

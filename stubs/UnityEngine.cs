@@ -133,6 +133,7 @@ namespace UnityEngine {
 		public bool sleeping;
 		public void Sleep () { sleeping = true; }
 		public void WakeUp () { sleeping = false; }
+		public bool IsSleeping () { return sleeping; }
 	}
 
 	public class Animator : Behaviour {
