@@ -130,7 +130,7 @@ namespace UnityEngine {
 	}
 
 	public class Rigidbody2D : Component {
-		public bool sleeping;
+		bool sleeping;
 		public void Sleep () { sleeping = true; }
 		public void WakeUp () { sleeping = false; }
 		public bool IsSleeping () { return sleeping; }

@@ -54,7 +54,7 @@ public class JobTests {
 		Program.frames(5, spike.gameObject);
 		Assert.Equal(1, spike.transform.localScale.y);
 		Program.frames(5, spike.gameObject);
-		Assert.True(spike.transform.localScale.y == 0 && spike.rigidbody2D.sleeping);
+		Assert.True(spike.transform.localScale.y == 0 && spike.rigidbody2D.IsSleeping());
 		Program.frames(15, spike.gameObject);
 		Assert.Equal(1, spike.transform.localScale.y);
 		Program.frames(12, spike.gameObject);
