@@ -15,15 +15,15 @@ public class SpikeDynamic : MonoBehaviour {
 
 	private int spikeStatus;
 	private float scaleY = 1;
-	private float dtd;
-	private float etd;
-	private float otd;
+	private float disabledTimeLeft;
+	private float enabledTimeLeft;
+	private float offsetTimeLeft;
 
 	void Start () {
 		spikeStatus = SPIKE_OFFSET;
-		dtd = disabledTime;
-		etd = enabledTime;
-		otd = offsetTime;
+		disabledTimeLeft = disabledTime;
+		enabledTimeLeft = enabledTime;
+		offsetTimeLeft = offsetTime;
 	}
 	
 	void Update () {
@@ -33,22 +33,22 @@ public class SpikeDynamic : MonoBehaviour {
 		}
 		switch(spikeStatus) {
 			case SPIKE_OFFSET :
-				if (otd > 0) {
-					otd -= Time.deltaTime;
+				if (offsetTimeLeft > 0) {
+					offsetTimeLeft -= Time.deltaTime;
 				} else {
 					spikeStatus = SPIKE_SLIDE_OUT;
 				}
 				break;
 			case SPIKE_DISABLED :
-				if (dtd > 0) {
-					dtd -= Time.deltaTime;
+				if (disabledTimeLeft > 0) {
+					disabledTimeLeft -= Time.deltaTime;
 				} else {
 					spikeStatus = SPIKE_SLIDE_IN;
 				}
 				break;
 			case SPIKE_ENABLED :
-				if (etd >0) {
-					etd -= Time.deltaTime;
+				if (enabledTimeLeft >0) {
+					enabledTimeLeft -= Time.deltaTime;
 				} else {
 					spikeStatus = SPIKE_SLIDE_OUT;
 				}
@@ -58,7 +58,7 @@ public class SpikeDynamic : MonoBehaviour {
 					scaleY = transform.localScale.y - Time.deltaTime * speed;
 					transform.localScale = new Vector3(transform.localScale.x, scaleY, transform.localScale.z);
 				} else {
-					dtd = disabledTime;
+					disabledTimeLeft = disabledTime;
 					transform.localScale = new Vector3(transform.localScale.x, 0, transform.localScale.z);
 					spikeStatus = SPIKE_DISABLED;
 					rigidbody2D.Sleep();
@@ -72,7 +72,7 @@ public class SpikeDynamic : MonoBehaviour {
 					scaleY = transform.localScale.y + Time.deltaTime * speed;
 					transform.localScale = new Vector3(transform.localScale.x, scaleY, transform.localScale.z);
 				} else {
-					etd = enabledTime;
+					enabledTimeLeft = enabledTime;
 					transform.localScale = new Vector3(transform.localScale.x, 1, transform.localScale.z);
 					spikeStatus = SPIKE_ENABLED;
 				}
@@ -82,8 +82,8 @@ public class SpikeDynamic : MonoBehaviour {
 
 	public void setSpikeStatus (int status) {
 		spikeStatus = status;
-		dtd = disabledTime;
-		etd = enabledTime;
-		otd = offsetTime;
+		disabledTimeLeft = disabledTime;
+		enabledTimeLeft = enabledTime;
+		offsetTimeLeft = offsetTime;
 	}
 }
