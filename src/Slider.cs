@@ -87,7 +87,7 @@ public class Slider : MonoBehaviour {
 	}
 
 	private void setPaginationItemActive(int i) {
-		foreach (Transform child in paginationContainer.gameObject.transform) { 
+		foreach (Transform child in paginationContainer.transform) { 
 			child.GetComponent<SpriteRenderer>().sprite = child.GetComponent<PaginationItem>().normalSprite;
 		}
 		paginationContainer.transform.FindChild("Item " + i).GetComponent<SpriteRenderer>().sprite = paginationContainer.transform.FindChild("Item " + i).GetComponent<PaginationItem>().activeSprite;

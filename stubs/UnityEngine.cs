@@ -42,8 +42,6 @@ namespace UnityEngine {
 			transform = AddComponent<Transform>();
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public T AddComponent<T> () where T : Component, new() {
 			T component = new T();
 			component.gameObject = this;
