@@ -27,11 +27,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
-
-	public class MonoBehaviour : Behaviour { }
+	public class MonoBehaviour : Component { }
 
 	public class GameObject : Object {
 		public Transform transform;
@@ -134,7 +130,7 @@ namespace UnityEngine {
 		public bool IsSleeping () { return sleeping; }
 	}
 
-	public class Animator : Behaviour {
+	public class Animator : Component {
 		public void SetTrigger (string name) {
 			Console.WriteLine(gameObject.name + ": animator trigger " + name);
 		}
